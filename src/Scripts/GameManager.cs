@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    [SerializeField]
+    GameObject panelObj;
+
+    bool panelActivity;
+}
