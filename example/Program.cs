@@ -81,13 +81,14 @@ public static class Scene
             PlayerLoop.Frame(Step);
     }
 
+    public static float Alpha(string name) => Get<Image>(name).color.a;
+
     public static string Status()
     {
         var anim = Get<Animator>("Player");
         var credit = Get<Image>("Credits");
-        return $"t={Time.time:0.00} title={Get<Image>("Title").color.a:0.00} panel={Get<Image>("Panel").color.a:0.00} "
-            + $"hint={Get<Text>("Hint").color.a:0.00} world={GameObject.Find("World").transform.position.x:0.00} walkin={anim.GetBool("walkin")} "
-            + $"dyin={anim.GetBool("dyin")} winnin={anim.GetBool("winnin")} creditsPanel={Get<Image>("CreditsPanel").color.a:0.00} "
-            + $"credit={credit.sprite?.name ?? "none"} {credit.color.a:0.00}";
+        return $"t={Time.time:0.00} title={Alpha("Title"):0.00} panel={Alpha("Panel"):0.00} hint={Get<Text>("Hint").color.a:0.00} "
+            + $"world={GameObject.Find("World").transform.position.x:0.00} walkin={anim.GetBool("walkin")} dyin={anim.GetBool("dyin")} "
+            + $"winnin={anim.GetBool("winnin")} creditsPanel={Alpha("CreditsPanel"):0.00} credit={credit.sprite?.name ?? "none"} {credit.color.a:0.00}";
     }
 }

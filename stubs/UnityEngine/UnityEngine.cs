@@ -62,22 +62,17 @@ public struct Color
 
 public struct Vector3
 {
-    public float x, y, z;
+    public float x;
 
     public static Vector3 left => new() { x = -1 };
-    public static Vector3 operator *(Vector3 v, float d) => new() { x = v.x * d, y = v.y * d, z = v.z * d };
+    public static Vector3 operator *(Vector3 v, float d) => new() { x = v.x * d };
 }
 
 public class Transform
 {
     public Vector3 position;
 
-    public void Translate(Vector3 translation)
-    {
-        position.x += translation.x;
-        position.y += translation.y;
-        position.z += translation.z;
-    }
+    public void Translate(Vector3 translation) => position.x += translation.x;
 }
 
 public class Sprite
