@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.EventSystems.PointerEventData;
 
-// One test a job (shared/jobs.md), on the example's scene, driven as the example drives it.
-// The stand-in's state is static: the tests stay in this one class, which xunit runs in order.
+// One test a job, on the example's scene, driven as the example drives it.
+// The stand-in's state is static: the tests stay in this one class, which xunit runs one test at a time.
 public class GameTests
 {
     public GameTests()
